@@ -93,4 +93,34 @@ namespace ProSSDProfileEditorPlugin.Model
         }
 
     }
+
+    /// <summary>
+    /// The tuning options, each stored as "tuned" or "not tuned".
+    /// </summary>
+    [Serializable]
+    public class Profile
+    {
+        [XmlElement("TuneDIPM")]
+        public string TuneDIPM { get; set; }
+
+        [XmlElement("TuneSuperFetch")]
+        public string TuneSuperFetch { get; set; }
+
+        /// <summary>
+        /// initialize and reset
+        /// </summary>
+        public Profile()
+        {
+            Reset();
+        }
+        /// <summary>
+        /// Reset the options to not tuned
+        /// </summary>
+        public void Reset()
+        {
+            TuneDIPM = "not tuned";
+            TuneSuperFetch = "not tuned";
+        }
+
+    }
 }
