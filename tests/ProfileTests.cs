@@ -71,7 +71,8 @@ namespace ProSSDProfileEditorPlugin.Tests
             IPluginEditor_1_0 plugin = Create();
             string newer = new System.Version(plugin.GetVersion().Major + 1, 0).ToString();
 
-            Assert.Throws<UnsupportedProfileException>(() => plugin.SetProfile(Tuned(plugin, newer)));
+            UnsupportedProfileException e = Assert.Throws<UnsupportedProfileException>(() => plugin.SetProfile(Tuned(plugin, newer)));
+            Assert.Contains(newer, e.Message);
         }
 
         [Fact]
