@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using ProfileEditorCommons;
 using Xunit;
-using static ProSSDProfileEditorPlugin.Tests.PluginHost;
+using static PluginLoader;
 
 namespace ProSSDProfileEditorPlugin.Tests
 {

@@ -4,12 +4,17 @@ using ProfileEditorCommons;
 using ProSSDProfileEditorPlugin.Model;
 using ProSSDProfileEditorPlugin.ViewModel;
 using Xunit;
-using static ProSSDProfileEditorPlugin.Tests.PluginHost;
+using static PluginLoader;
 
 namespace ProSSDProfileEditorPlugin.Tests
 {
     public class ProfileTests
     {
+        static string Option(XmlDocument profile, string name)
+        {
+            return profile.SelectSingleNode("/Management/ManagedElement/Profile/" + name).InnerText;
+        }
+
         static XmlDocument Tuned(IPluginEditor_1_0 plugin, string version)
         {
             XmlDocument profile = plugin.GetProfile();
