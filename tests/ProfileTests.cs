@@ -67,7 +67,9 @@ namespace ProSSDProfileEditorPlugin.Tests
             XmlDocument other = new XmlDocument();
             other.LoadXml("<Settings><TuneDIPM>tuned</TuneDIPM></Settings>");
 
-            Assert.Throws<InvalidProfileException>(() => Create().SetProfile(other));
+            IPluginEditor_1_0 plugin = Create();
+            InvalidProfileException e = Assert.Throws<InvalidProfileException>(() => plugin.SetProfile(other));
+            Assert.Contains("version of the " + plugin.WindowTitle + ".", e.Message);
         }
 
         [Fact]
@@ -78,6 +80,8 @@ namespace ProSSDProfileEditorPlugin.Tests
 
             UnsupportedProfileException e = Assert.Throws<UnsupportedProfileException>(() => plugin.SetProfile(Tuned(plugin, newer)));
             Assert.Contains(newer, e.Message);
+            Assert.Equal("not tuned", Option(plugin.GetProfile(), "TuneDIPM"));
+            Assert.Equal(plugin.GetVersion().ToString(), plugin.GetProfile().DocumentElement.GetAttribute("version"));
         }
 
         [Fact]

@@ -75,6 +75,7 @@ namespace ProSSDProfileEditorPlugin.Model
         /// <param name="doc">The XmlDocument to deserialize from.</param>
         public void Deserialize(XmlDocument doc)
         {
+            Management previous = _Profile;
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(Management));
@@ -89,13 +90,21 @@ namespace ProSSDProfileEditorPlugin.Model
             {
                 // Any parse or shape error is reported as an unsupported profile rather than the
                 // raw serializer exception.
-                throw new ProfileEditorCommons.InvalidProfileException(
-                    Properties.Resources.UnsupportedProfileVersion);
+                throw new ProfileEditorCommons.InvalidProfileException(String.Format(
+                    Properties.Resources.UnsupportedProfileVersion, SSDProPluginModel.Solution.Title));
             }
 
-            // Runs after the swap, so a newer-version profile has already replaced _Profile when
-            // the exception is thrown.
-            ValidateProfile();
+            // Runs after the swap, so a newer-version profile gives way to the previous one again
+            // before the exception goes on.
+            try
+            {
+                ValidateProfile();
+            }
+            catch
+            {
+                _Profile = previous;
+                throw;
+            }
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace UseEmbeddedAsseblies {
 
 			currentDomain.AssemblyResolve += ((x, y) => {
 				string name = y.Name.Split(',')[0] + ".dll";
-				Stream res =
+				using Stream res =
 					Assembly.GetExecutingAssembly().GetManifestResourceStream(
 						string.Format("{0}.Resources.{1}", assemblyNamespace, name));
 				// Null lets the runtime go on with its normal probing or fail.
@@ -66,7 +66,7 @@ namespace UseEmbeddedAsseblies {
 		/// <param name="full_path"></param>
 		internal static void ExtractResourceToFile(string resource, string full_path) {
 			try {
-				Stream file_stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resource);
+				using Stream file_stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resource);
 				if (file_stream == null) {
 					throw new ExtractResultException(ExtractResult.ResourceNotFound);
 				}
