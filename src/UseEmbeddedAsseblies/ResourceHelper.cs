@@ -23,8 +23,8 @@ namespace UseEmbeddedAsseblies {
 			// Handlers pile up, so calling this more than once registers duplicate resolvers.
 			AppDomain currentDomain = AppDomain.CurrentDomain;
 
-			currentDomain.AssemblyResolve += ((x, y) => {
-				string name = y.Name.Split(',')[0] + ".dll";
+			currentDomain.AssemblyResolve += ((sender, args) => {
+				string name = args.Name.Split(',')[0] + ".dll";
 				using Stream res =
 					Assembly.GetExecutingAssembly().GetManifestResourceStream(
 						string.Format("{0}.Resources.{1}", assemblyNamespace, name));
@@ -33,7 +33,7 @@ namespace UseEmbeddedAsseblies {
 					return null;
 				}
 				byte[] data = new byte[res.Length];
-				// A single Read may return fewer bytes than asked; the shown code assumes it fills
+				// A single Read may return fewer bytes than asked; this code assumes it fills
 				// the whole buffer.
 				res.Read(data, 0, (int)res.Length);
 				return Assembly.Load(data);
@@ -84,7 +84,7 @@ namespace UseEmbeddedAsseblies {
 				} catch (ExtractResultException) {
 					// Rethrow so the DiskFull result reaches the caller instead of being swallowed
 					// by the catch-all.
-					throw; ;
+					throw;
 				} catch { }
 
 				byte[] data = new byte[file_stream.Length];
