@@ -118,7 +118,7 @@ namespace ProSSDProfileEditorPlugin.Model
             {
                 // "1" is accepted as is; new Version would throw on a string with a single
                 // component.
-                if ((profileVersion.Equals("1")))
+                if (profileVersion.Equals("1"))
                     return;
                 //Throw nice exception message if the profile version is higher than the plugin version
                 else if (new Version(profileVersion) > Assembly.GetExecutingAssembly().GetName().Version)
