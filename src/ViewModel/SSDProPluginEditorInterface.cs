@@ -47,7 +47,7 @@ namespace ProSSDProfileEditorPlugin.ViewModel
             //set help target folder
             string strippedTitle = Regex.Replace(Solution.Title, @"\s+", ""); // strip spaces from title
             // Spaces are stripped from the title, so the folder becomes
-            // "IntelSSDProSeriesHelpCache" under the temp path.
+            // "Intel®SSDProSeriesHelpCache" under the temp path.
             _HelpCacheFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), strippedTitle + "HelpCache");
             // Stays null until Init extracts the help, so GetHelp can tell a failed extraction
             // apart.
